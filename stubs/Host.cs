@@ -19,6 +19,17 @@ namespace UnityEngine
 		static readonly Dictionary<int, Action> scenes = new Dictionary<int, Action>();
 		static bool loading;
 
+		public static IDictionary<string, object> Prefs
+		{
+			get { return PlayerPrefs.Values; }
+		}
+
+		// A name with '/' matches the end of the object's hierarchy path.
+		public static GameObject Find(string name, bool includeInactive)
+		{
+			return Objects.FirstOrDefault(obj => (includeInactive || obj.activeInHierarchy) && (name.Contains("/") ? ("/" + obj.Path()).EndsWith("/" + name) : obj.name == name));
+		}
+
 		public static void Register(int buildIndex, Action buildScene)
 		{
 			scenes[buildIndex] = buildScene;
@@ -175,7 +186,7 @@ namespace UnityEngine
 			}
 		}
 
-		internal static void Say(string line)
+		public static void Say(string line)
 		{
 			Lines.Add(line);
 			Console.WriteLine(line);

@@ -92,6 +92,11 @@ namespace UnityEngine
 			return Components.OfType<T>().FirstOrDefault();
 		}
 
+		public T[] GetComponents<T>() where T : class
+		{
+			return Components.OfType<T>().ToArray();
+		}
+
 		public T AddComponent<T>() where T : Component, new()
 		{
 			T component = new T();
@@ -133,7 +138,7 @@ namespace UnityEngine
 		// Active objects only; a name with '/' matches the end of the object's hierarchy path.
 		public static GameObject Find(string name)
 		{
-			return Host.Objects.FirstOrDefault(obj => obj.activeInHierarchy && (name.Contains("/") ? ("/" + obj.Path()).EndsWith("/" + name) : obj.name == name));
+			return Host.Find(name, false);
 		}
 
 		public static GameObject FindGameObjectWithTag(string tag)
