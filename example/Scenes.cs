@@ -10,6 +10,7 @@ public static class Scenes
 	{
 		Host.Register(0, Intro);
 		Host.Register(1, MainMenu);
+		Host.Register(2, Match);
 	}
 
 	// Build index 0: the intro animation, whose events call UI_Events_Manager.
@@ -81,6 +82,126 @@ public static class Scenes
 			image.tag = "UI_" + item.Substring(0, item.Length - 2);
 			image.AddComponent<Image>().sprite = Resources.Load<Sprite>(item);
 		}
+	}
+
+	// Build index 2: the match, with every mode's props, the two zombies and the ball.
+	static void Match()
+	{
+		MainCamera();
+		Zombie("Player", 5.0f, "Chest_Protection_A", "L_R_Foot_Protection_A").AddComponent<Player_Manager>();
+		Zombie("Enemy", -5.0f, "Chest_Protection_B", "L_R_Foot_Protection_B").AddComponent<Enemy_Manager>();
+
+		GameObject ball = new GameObject("Ball");
+		ball.transform.position = new Vector3(3.6f, 10.0f, 0.0f);
+		ball.AddComponent<Rigidbody2D>();
+		ball.AddComponent<ConstantForce2D>();
+		ball.AddComponent<Animator>();
+		ball.AddComponent<AudioSource>();
+		Child("Shadow_A", ball);
+		Child("Shadow_B", ball);
+		Child("Arrow_Indicator_A", ball);
+		Ball_Manager manager = ball.AddComponent<Ball_Manager>();
+		manager.BallSpikesImpactSd = new[] { Resources.Load<AudioClip>("BallSpikesImpactSd_0"), Resources.Load<AudioClip>("BallSpikesImpactSd_1"), Resources.Load<AudioClip>("BallSpikesImpactSd_2"), Resources.Load<AudioClip>("BallSpikesImpactSd_3") };
+		Fill(manager);
+
+		UI_InGame_Manager inGame = new GameObject("UI_InGame_Manager").AddComponent<UI_InGame_Manager>();
+		inGame.EffectsObj = new GameObject[5];
+		inGame.BonusSd = new AudioClip[5];
+		for(int bonus = 0; bonus < 5; bonus++)
+		{
+			inGame.EffectsObj[bonus] = Resources.Load<GameObject>("EffectsObj_" + bonus);
+			inGame.BonusSd[bonus] = Resources.Load<AudioClip>("BonusSd_" + bonus);
+		}
+		inGame.WinPopUpObj = Panel("Win_PopUp", false);
+		Ui("Player_Coins_Txt", inGame.WinPopUpObj).AddComponent<Text>();
+		inGame.LoosePopUpObj = Panel("Loose_PopUp", false);
+		Fill(inGame);
+
+		GameObject crouch = Ui("Crouch_Btn", null);
+		crouch.AddComponent<Scrollbar>().value = 0.5f;
+		Ui("Crouch_Btn_Handle", crouch).AddComponent<Image>();
+		foreach(string name in new[] { "Walk_Forward_Btn", "Walk_Backward_Btn", "Shoot_Btn", "Game_Param_Timer_Bkg", "Game_Param_Score_Bkg", "Pause_Btn" })
+		{
+			Button(name, null);
+		}
+		Ui("Game_Param_Txt", null).AddComponent<Text>();
+		Ui("Black_Bkg", null).AddComponent<Image>().enabled = false;
+
+		foreach(string name in new[] { "Player_Football_Cage_Background", "Player_Football_Cage_Forground", "Enemy_Football_Cage_Background", "Enemy_Football_Cage_Forground", "Player_Basketball_Panel_Background", "Player_Basketball_Panel_Forground", "Enemy_Basketball_Panel_Background", "Enemy_Basketball_Panel_Forground", "Volleyball_Net_Forground" })
+		{
+			new GameObject(name).AddComponent<Animator>();
+		}
+		Collider("Training_Enemy", -5.0f, 0.0f).AddComponent<Animator>();
+		Collider("Football_Cage_Nightmare_A_Player", 8.0f, 3.0f);
+		Collider("Football_Cage_Nightmare_A_Enemy", -8.0f, 3.0f);
+		Collider("Football_Cage_Props", 8.0f, 5.0f);
+		Collider("Player_Zombie_Points_Trigger", 8.0f, 5.0f);
+		Collider("Enemy_Zombie_Points_Trigger", -8.0f, 5.0f);
+		Collider("Right_Limit_Basketball", 10.0f, 0.0f);
+		Collider("Left_Limit_Basketball", -10.0f, 0.0f);
+		Collider("Ground", 0.0f, 0.0f).tag = "Ground";
+		foreach(string name in new[] { "Rage", "Speed", "Mega_Ball", "Slow_Motion", "Invincible" })
+		{
+			Collider(name, 0.0f, 8.0f);
+		}
+	}
+
+	// A zombie at x with a chest and a foot under armour, an eye, a foot, hair, and a brain under
+	// the head pieces; side is "Player" or "Enemy".
+	static GameObject Zombie(string side, float x, string chestArmor, string footArmor)
+	{
+		string parts = side + "_Zombie_Parts";
+		GameObject zombie = new GameObject(side + "_Zombie");
+		zombie.transform.position = new Vector3(x, 0.0f, 0.0f);
+		zombie.AddComponent<Animator>();
+		zombie.AddComponent<AudioSource>();
+		if(side == "Player")
+		{
+			zombie.tag = "Player";
+		}
+		GameObject chest = Child("Pivot_Chest", zombie);
+		Armor(chestArmor, Part("Chest", chest, parts, false), side);
+		GameObject hinge = Child("Hinge_Head", chest);
+		hinge.AddComponent<Rigidbody2D>();
+		hinge.AddComponent<HingeJoint2D>();
+		GameObject head = Child("Pivot_Head", hinge);
+		Part("Hair", head, "Untagged", true);
+		Part("L_Eye", head, parts, true);
+		Part("Eyeball_" + side + "_Zombie", head, "Untagged", true);
+		Part("Upper_Jaw_" + side + "_Zombie", head, parts, false);
+		GameObject brain = Part("Brain_" + side + "_Zombie", head, "Brain", false);
+		Part("Front_Head", brain, parts, true);
+		Part("Back_Head", brain, parts, true);
+		Part("L_Foot", zombie, parts, true);
+		Armor(footArmor, Part("R_Foot", zombie, parts, false), side);
+		return zombie;
+	}
+
+	static GameObject Part(string name, GameObject parent, string tag, bool hittable)
+	{
+		GameObject part = Child(name, parent);
+		part.tag = tag;
+		part.AddComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(name);
+		part.AddComponent<Collider2D>().enabled = hittable;
+		return part;
+	}
+
+	static void Armor(string name, GameObject body, string side)
+	{
+		GameObject piece = Child(name, body);
+		piece.tag = "Armor_" + side;
+		piece.AddComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(name + "_0");
+		piece.AddComponent<Collider2D>();
+		piece.AddComponent<Animation>().enabled = false;
+		piece.AddComponent<Armor_Manager>();
+	}
+
+	static GameObject Collider(string name, float x, float y)
+	{
+		GameObject obj = new GameObject(name);
+		obj.transform.position = new Vector3(x, y, 0.0f);
+		obj.AddComponent<Collider2D>();
+		return obj;
 	}
 
 	static void MainCamera()
