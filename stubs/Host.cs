@@ -11,7 +11,7 @@ namespace UnityEngine
 	public static class Host
 	{
 		public static readonly List<string> Lines = new List<string>();
-		public static float FrameStep = 0.02f;
+		const float FrameStep = 0.02f;
 		public static bool Quitting;
 		internal static readonly List<GameObject> Objects = new List<GameObject>();
 		internal static readonly List<KeyValuePair<GameObject, float>> Timers = new List<KeyValuePair<GameObject, float>>();
