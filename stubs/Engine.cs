@@ -89,7 +89,7 @@ namespace UnityEngine
 		}
 	}
 
-	// Kept in memory for the run.
+	// Kept in memory; the host reads and writes them through Host.Prefs.
 	public static class PlayerPrefs
 	{
 		internal static readonly SortedDictionary<string, object> Values = new SortedDictionary<string, object>();

@@ -32,11 +32,6 @@ public class MatchTests
 		return Host.Find(name, true).GetComponent<T>();
 	}
 
-	static void Place(Ball_Manager ball, float x, float y)
-	{
-		ball.transform.position = new Vector3(x, y, 0.0f);
-	}
-
 	static Vector3 Force(Ball_Manager ball)
 	{
 		return ball.GetComponent<Rigidbody2D>().totalForce;
@@ -74,13 +69,11 @@ public class MatchTests
 		Do("wait 0.3");
 		Assert.Single(Host.Lines, "trigger Ball: Deploy_Spikes");
 
-		Place(ball, 3.0f, 10.0f);
-		Do("wait 0.02");
+		Do("move Ball 3 10", "wait 0.02");
 		Assert.Equal(new Vector3(3.0f, 2.0f, 0.0f), Host.Find("Shadow_B", true).transform.position);
 		Assert.Equal(0.5f, Host.Find("Shadow_B", true).transform.localScale.x, 3);
 		Assert.False(Host.Find("Arrow_Indicator_A", true).activeSelf);
-		Place(ball, -2.0f, 14.0f);
-		Do("wait 0.02");
+		Do("move Ball -2 14", "wait 0.02");
 		Assert.Equal(new Vector3(-2.0f, 10.0f, 0.0f), GameObject.Find("Arrow_Indicator_A").transform.position);
 
 		Do("call Ball SpikesDeployState");
@@ -118,11 +111,9 @@ public class MatchTests
 	public void BasketballScoresFromAboveOnlyAndALimitGivesTheOpponentAPoint()
 	{
 		Ball_Manager ball = Match("Basketball_Deathmatch");
-		Place(ball, -8.0f, 4.0f);
-		Do("enter Ball Enemy_Zombie_Points_Trigger");
+		Do("move Ball -8 4", "enter Ball Enemy_Zombie_Points_Trigger");
 		Assert.Equal(0, Game_Manager.PlayerZombiePoints);
-		Place(ball, -8.0f, 6.0f);
-		Do("enter Ball Enemy_Zombie_Points_Trigger");
+		Do("move Ball -8 6", "enter Ball Enemy_Zombie_Points_Trigger");
 		Assert.Equal(2, Game_Manager.PlayerZombiePoints_2);
 		Assert.False(Get<Collider2D>("Enemy_Zombie_Points_Trigger").enabled);
 		Assert.False(Get<Collider2D>("Left_Limit_Basketball").enabled);
@@ -141,8 +132,7 @@ public class MatchTests
 	public void VolleyballGroundTouchScoresForTheOtherHalfAndServesAfterThreeSeconds()
 	{
 		Ball_Manager ball = Match("Volleyball_Deathmatch");
-		Place(ball, 2.0f, 2.0f);
-		Do("hit Ball Ground");
+		Do("move Ball 2 2", "hit Ball Ground");
 		Assert.Equal(2, Game_Manager.EnemyZombiePoints);
 		Do("wait 2.9");
 		Assert.Equal(2.0f, ball.transform.position.x);
@@ -163,14 +153,12 @@ public class MatchTests
 
 		Player_Manager.Instance.BonusState = "Rage";
 		ball.GetComponent<Rigidbody2D>().totalForce = Vector3.zero;
-		Place(ball, -3.0f, 2.0f);
-		Do("wait 0.3", "hit Ball Enemy_Zombie/Pivot_Chest/Chest/Chest_Protection_B");
+		Do("move Ball -3 2", "wait 0.3", "hit Ball Enemy_Zombie/Pivot_Chest/Chest/Chest_Protection_B");
 		Assert.Equal(new Vector3(300.0f, 150.0f, 0.0f), Force(ball));
 		Assert.Equal("Enemy_Zombie", ball.LastBallKicker);
 
 		ball.GetComponent<Rigidbody2D>().totalForce = Vector3.zero;
-		Place(ball, -4.0f, 2.0f);
-		Do("hit Ball Training_Enemy");
+		Do("move Ball -4 2", "hit Ball Training_Enemy");
 		Assert.Equal(new Vector3(300.0f, 150.0f, 0.0f), Force(ball));
 		Assert.Contains("trigger Training_Enemy: Wiggle_Left", Host.Lines);
 
@@ -178,8 +166,7 @@ public class MatchTests
 		ball.SpikesDeployed = true;
 		Get<Collider2D>("Brain_Player_Zombie").enabled = true;
 		ball.GetComponent<Rigidbody2D>().totalForce = Vector3.zero;
-		Place(ball, 6.0f, 2.0f);
-		Do("slide Crouch_Btn 0.5", "wait 0.3", "hit Ball Brain_Player_Zombie");
+		Do("move Ball 6 2", "slide Crouch_Btn 0.5", "wait 0.3", "hit Ball Brain_Player_Zombie");
 		Assert.Equal(new Vector3(400.0f, 370.0f, 0.0f), Force(ball));
 		Assert.Equal(0, Game_Manager.EnemyZombiePoints);
 	}
@@ -233,8 +220,7 @@ public class MatchTests
 		Assert.False(Get<SpriteRenderer>("Player_Zombie/L_Foot").enabled);
 		Assert.True(Get<Collider2D>("Player_Zombie/L_Foot").enabled);
 
-		Place(ball, -3.0f, 2.0f);
-		Do("enter Ball Enemy_Zombie/L_Foot");
+		Do("move Ball -3 2", "enter Ball Enemy_Zombie/L_Foot");
 		Assert.False(Get<SpriteRenderer>("Enemy_Zombie/L_Foot").enabled);
 		Assert.False(Get<Collider2D>("Enemy_Zombie/L_Foot").enabled);
 		Assert.NotNull(GameObject.Find("L_Foot(Clone)"));
@@ -245,8 +231,7 @@ public class MatchTests
 	{
 		Ball_Manager ball = Match("Football_Deathmatch");
 		ball.SpikesDeployed = true;
-		Place(ball, -3.0f, 2.0f);
-		Do("hit Ball Brain_Enemy_Zombie");
+		Do("move Ball -3 2", "hit Ball Brain_Enemy_Zombie");
 		Assert.Equal(0, Game_Manager.PlayerZombiePoints);
 		Do("hit Ball Brain_Enemy_Zombie/Front_Head", "wait 0.3", "hit Ball Brain_Enemy_Zombie");
 		Assert.Equal(1, Game_Manager.PlayerZombiePoints);
@@ -269,7 +254,7 @@ public class MatchTests
 	[Fact]
 	public void PickUpsGoOnContactAndGiveTheBonusOnlyOnceTheBallWasKicked()
 	{
-		Ball_Manager ball = Match("Football_Deathmatch");
+		Match("Football_Deathmatch");
 		Do("enter Ball Speed");
 		Assert.Null(GameObject.Find("Speed"));
 		Assert.Equal(string.Empty, Player_Manager.Instance.BonusState);
