@@ -99,9 +99,14 @@ public static class Program
 		}
 		else if(words[0] == "slide" && words.Length > 2)
 		{
-			if(Number(words[2], out float value))
+			Scrollbar scrollbar = obj.GetComponent<Scrollbar>();
+			if(scrollbar == null)
 			{
-				obj.GetComponent<Scrollbar>().value = value;
+				Host.Say("no scrollbar on " + name);
+			}
+			else if(Number(words[2], out float value))
+			{
+				scrollbar.value = value;
 			}
 		}
 		// The physics engine's part: where a body's flight has taken it.

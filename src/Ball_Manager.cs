@@ -99,8 +99,8 @@ public class Ball_Manager : MonoBehaviour
 				gameObject.GetComponent<ConstantForce2D>().force = new Vector3(-0.5f, 1.5f);
 			}
 		}
-		// Both timers accumulate every frame. The contact timer is reset only by the armour and
-		// body-part handlers, which use it as a 0.25 s debounce.
+		// Both timers accumulate every frame. The contact timer is reset only by the brain, armour
+		// and body-part handlers, which use it as a 0.25 s debounce.
 		DeploySpikesDelay += Time.deltaTime;
 		ActivateContactDelay += Time.deltaTime;
 		// Fires the spike animation roughly every 5 s of real play. The timer restarts at 0 rather
@@ -241,10 +241,9 @@ public class Ball_Manager : MonoBehaviour
 			}
 			AddForceToBall(Vector3.up, direction, GlobalVeriticalForceVal - reduceVal, GlobalForceHorizontalForceVal - reduceVal, 10.0f);
 		}
-		// This branch checks the debounce but does not reset it, so several brain contacts inside
-		// one window can each apply force.
 		if(collision.collider.tag == "Brain" && ActivateContactDelay > 0.25f)
 		{
+			ActivateContactDelay = 0;
 			if(gameObject.transform.position.x > 0)
 			{
 				LastBallKicker = "Player_Zombie";
@@ -414,8 +413,11 @@ public class Ball_Manager : MonoBehaviour
 		if(collision.collider.tag.Contains("Zombie_Parts") == true && ActivateContactDelay > 0.25f)
 		{
 			ActivateContactDelay = 0;
-			// No Rage reduction is applied here, so the enemy's return uses full force.
 			int reduceVal = 0;
+			if(Player_Manager.Instance.BonusState == "Rage")
+			{
+				reduceVal = 100;
+			}
 			if(gameObject.transform.position.x > 0 && PlayerPrefs.GetInt("PlayerSettings_SoundVibration") == 0)
 			{
 				Handheld.Vibrate();
@@ -1238,10 +1240,10 @@ public class Ball_Manager : MonoBehaviour
 			holderObj = GameObject.Find("Player_Zombie/Pivot_Chest/Hinge_Head/Pivot_Head/Hair");
 			holderObj.GetComponent<SpriteRenderer>().enabled = true;
 			holderObj.GetComponent<Collider2D>().enabled = true;
-			// The ball is moved but not frozen. It stays dynamic, and both branches put it at x =
-			// -3.6.
+			// The ball is moved but not frozen. It stays dynamic and, as after any enemy score,
+			// restarts on the player's half at x = 3.6.
 			gameObject.GetComponent<Rigidbody2D>().velocity = Vector3.zero;
-			gameObject.transform.position = new Vector3(-3.6f, 10.0f, 0.0f);
+			gameObject.transform.position = new Vector3(3.6f, 10.0f, 0.0f);
 			gameObject.GetComponent<AudioSource>().PlayOneShot(PlayBallA_Sd);
 		}
 		if(state == "Enemy_Zombie_Head")

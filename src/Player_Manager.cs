@@ -20,7 +20,9 @@ public class Player_Manager : MonoBehaviour
 	public void PlayerZombieBonus(string bonus)
 	{
 		BonusState = bonus;
-		// Slow motion slows the whole match. EndOfGame puts time back to 1.
+		// Slow motion slows the whole match until another bonus replaces it or EndOfGame puts time
+		// back to 1.
+		Time.timeScale = 1.0f;
 		if(bonus == "Slow_Motion")
 		{
 			Time.timeScale = 0.5f;

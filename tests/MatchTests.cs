@@ -146,7 +146,8 @@ public class MatchTests
 	public void KicksReturnTheBallWithTheKickForceAndRecordTheKicker()
 	{
 		Ball_Manager ball = Match("Football_Deathmatch");
-		Do("slide Crouch_Btn 1", "hit Ball L_Eye", "hit Ball L_Eye");
+		Do("slide Crouch_Btn 1", "slide Ball 1", "hit Ball L_Eye", "hit Ball L_Eye");
+		Assert.Contains("no scrollbar on Ball", Host.Lines);
 		Assert.Equal(new Vector3(-400.0f, 250.0f, 0.0f), Force(ball));
 		Assert.Equal("Player_Zombie", ball.LastBallKicker);
 		Assert.Contains("trigger Player_Zombie: Stretch_Head", Host.Lines);
@@ -161,12 +162,15 @@ public class MatchTests
 		Do("move Ball -4 2", "hit Ball Training_Enemy");
 		Assert.Equal(new Vector3(300.0f, 150.0f, 0.0f), Force(ball));
 		Assert.Contains("trigger Training_Enemy: Wiggle_Left", Host.Lines);
+		ball.GetComponent<Rigidbody2D>().totalForce = Vector3.zero;
+		Do("move Ball -3 2", "wait 0.3", "hit Ball Enemy_Zombie/Pivot_Chest/Hinge_Head/Pivot_Head/L_Eye");
+		Assert.Equal(new Vector3(300.0f, 150.0f, 0.0f), Force(ball));
 
 		Player_Manager.Instance.BonusState = "Invincible";
 		ball.SpikesDeployed = true;
 		Get<Collider2D>("Brain_Player_Zombie").enabled = true;
 		ball.GetComponent<Rigidbody2D>().totalForce = Vector3.zero;
-		Do("move Ball 6 2", "slide Crouch_Btn 0.5", "wait 0.3", "hit Ball Brain_Player_Zombie");
+		Do("move Ball 6 2", "slide Crouch_Btn 0.5", "wait 0.3", "hit Ball Brain_Player_Zombie", "hit Ball Brain_Player_Zombie");
 		Assert.Equal(new Vector3(400.0f, 370.0f, 0.0f), Force(ball));
 		Assert.Equal(0, Game_Manager.EnemyZombiePoints);
 	}
@@ -249,6 +253,10 @@ public class MatchTests
 		Assert.Equal(new Vector3(-3.6f, 10.0f, 0.0f), ball.transform.position);
 		Assert.False(ball.DisableCollisionEndOfGame);
 		Assert.Contains("sound Ball: HeadshotA_Sd", Host.Lines);
+
+		Do("move Ball 6 2", "hit Ball Brain_Player_Zombie/Front_Head", "wait 0.3", "hit Ball Brain_Player_Zombie", "wait 4.3");
+		Assert.Equal(1, Game_Manager.EnemyZombiePoints_1);
+		Assert.Equal(new Vector3(3.6f, 10.0f, 0.0f), ball.transform.position);
 	}
 
 	[Fact]
@@ -266,6 +274,8 @@ public class MatchTests
 		Assert.Equal(0.5f, Time.timeScale);
 		Assert.NotNull(GameObject.Find("EffectsObj_3(Clone)"));
 		Assert.Equal("sound Main Camera: BonusSd_3", Host.Lines.Last());
+		Do("enter Ball Rage");
+		Assert.Equal(1.0f, Time.timeScale);
 	}
 
 	[Fact]
