@@ -2,6 +2,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static MenuTests;
 
 // Each match job through the example's scene 2 and the real scripts.
 public class MatchTests
@@ -17,19 +18,6 @@ public class MatchTests
 		Host.Load(2);
 		Host.Run(0.3f);
 		return Ball_Manager.Instance;
-	}
-
-	static void Do(params string[] commands)
-	{
-		foreach(string command in commands)
-		{
-			Program.Execute(command);
-		}
-	}
-
-	static T Get<T>(string name) where T : class
-	{
-		return Host.Find(name, true).GetComponent<T>();
 	}
 
 	static Vector3 Force(Ball_Manager ball)

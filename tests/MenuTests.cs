@@ -15,7 +15,8 @@ public class MenuTests
 		Host.Run(0.02f);
 	}
 
-	static void Do(params string[] commands)
+	// The match tests type their commands and look objects up through these two as well.
+	internal static void Do(params string[] commands)
 	{
 		foreach(string command in commands)
 		{
@@ -23,7 +24,7 @@ public class MenuTests
 		}
 	}
 
-	static T Get<T>(string name) where T : class
+	internal static T Get<T>(string name) where T : class
 	{
 		return Host.Find(name, true).GetComponent<T>();
 	}
