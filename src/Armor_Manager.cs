@@ -18,7 +18,7 @@ public class Armor_Manager : MonoBehaviour
    /// Read from the table by exact object name, so a renamed piece throws KeyNotFoundException in
    /// Awake.
    /// </summary>
-   private float Durablity;
+   private float Durability;
    /// <summary>
    /// Starts at 1, so with durability 4 the second sprite shows at 2 and 3 hits, the third at
    /// exactly 4, and the piece breaks at 5.
@@ -41,7 +41,7 @@ public class Armor_Manager : MonoBehaviour
 
       // Runs after the clone check, because a clone's name gains "(Clone)" and has no key in the
       // table.
-      Durablity = Game_Manager.ArmorDurability[gameObject.name];
+      Durability = Game_Manager.ArmorDurability[gameObject.name];
 
       // SpritePath picks the sprite folder. If no part name matches, it stays empty and the sprite
       // loads find nothing.
@@ -82,7 +82,7 @@ public class Armor_Manager : MonoBehaviour
 
 
       //Cambio de Sprite-Material
-      if ( ImpactCounter >= Durablity / 2 && ImpactCounter < Durablity && gameObject.GetComponent<SpriteRenderer>().sprite.name == gameObject.name + "_0" )
+      if ( ImpactCounter >= Durability / 2 && ImpactCounter < Durability && gameObject.GetComponent<SpriteRenderer>().sprite.name == gameObject.name + "_0" )
       {
          //Sobre-escribir Sprite B
          gameObject.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("__Sprites/Zombies_Items/" + SpritePath + "/" + gameObject.name + "_1");
@@ -92,7 +92,7 @@ public class Armor_Manager : MonoBehaviour
       //----------------------------------------------------
 
 
-      else if ( ImpactCounter == Durablity && gameObject.GetComponent<SpriteRenderer>().sprite.name == gameObject.name + "_1" )
+      else if ( ImpactCounter == Durability && gameObject.GetComponent<SpriteRenderer>().sprite.name == gameObject.name + "_1" )
       {
          //Sobre-escribir Sprite C
          gameObject.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("__Sprites/Zombies_Items/" + SpritePath + "/" + gameObject.name + "_2");
@@ -102,7 +102,7 @@ public class Armor_Manager : MonoBehaviour
       //----------------------------------------------------
 
 
-      if ( ImpactCounter > Durablity )
+      if ( ImpactCounter > Durability )
       {
          // Runs once, because ReactivateCollider destroys this object at the end of the same call.
          ReactivateCollider();
@@ -134,7 +134,7 @@ public class Armor_Manager : MonoBehaviour
       GameObject ArmorDebris =
          Instantiate(
             gameObject, gameObject.transform.position, gameObject.transform.rotation
-        ) as GameObject;
+        );
       // The debris copy keeps this object's name plus "(Clone)", so its own Awake and Update
       // return early. Its collider and manager are also turned off so it cannot take hits.
       ArmorDebris.GetComponent<Collider2D>().enabled = false;
