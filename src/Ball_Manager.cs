@@ -362,29 +362,29 @@ public class Ball_Manager : MonoBehaviour
 				}
 				// The material name is looked up by the collider's name, so every armour collider
 				// name must be a key in this table.
-				if(Game_Manager.ArmorMaterialSd[collision.collider.name].ToString() == "Armor_Material_A_Sd")
+				if(Game_Manager.ArmorMaterialSd[collision.collider.name] == "Armor_Material_A_Sd")
 				{
 					gameObject.GetComponent<AudioSource>().PlayOneShot(ArmorMaterialA_Sd);
 				}
-				if(Game_Manager.ArmorMaterialSd[collision.collider.name].ToString() == "Armor_Material_B_Sd")
+				if(Game_Manager.ArmorMaterialSd[collision.collider.name] == "Armor_Material_B_Sd")
 				{
 					gameObject.GetComponent<AudioSource>().PlayOneShot(ArmorMaterialB_Sd);
 				}
-				if(Game_Manager.ArmorMaterialSd[collision.collider.name].ToString() == "Armor_Material_C_Sd")
+				if(Game_Manager.ArmorMaterialSd[collision.collider.name] == "Armor_Material_C_Sd")
 				{
 					gameObject.GetComponent<AudioSource>().PlayOneShot(ArmorMaterialC_Sd);
 				}
 				// Material A, or any material not listed, uses the first impact effect.
 				GameObject impactObj = ImpactA_Obj;
-				if(Game_Manager.ArmorMaterialSd[collision.collider.name].ToString() == "Armor_Material_B_Sd")
+				if(Game_Manager.ArmorMaterialSd[collision.collider.name] == "Armor_Material_B_Sd")
 				{
 					impactObj = ImpactB_Obj;
 				}
-				if(Game_Manager.ArmorMaterialSd[collision.collider.name].ToString() == "Armor_Material_C_Sd")
+				if(Game_Manager.ArmorMaterialSd[collision.collider.name] == "Armor_Material_C_Sd")
 				{
 					impactObj = ImpactC_Obj;
 				}
-				impactObj = Instantiate(impactObj, collision.collider.transform.position, Quaternion.identity) as GameObject;
+				Instantiate(impactObj, collision.collider.transform.position, Quaternion.identity);
 				if(gameObject.transform.position.x > 0)
 				{
 					LastBallKicker = "Player_Zombie";
@@ -495,10 +495,10 @@ public class Ball_Manager : MonoBehaviour
 					// The detached piece is loaded from Resources by tag and name, so a prefab
 					// must exist at __Prefabs/<tag>/<name>.
 					GameObject objPrefab = Resources.Load<GameObject>("__Prefabs/" + collision.collider.tag + "/" + collision.collider.name);
-					objPrefab = Instantiate(objPrefab, collision.collider.transform.position, collision.collider.transform.rotation) as GameObject;
+					objPrefab = Instantiate(objPrefab, collision.collider.transform.position, collision.collider.transform.rotation);
 					objPrefab.AddComponent<Destroy_Object>();
 					objPrefab.AddComponent<Rigidbody2D>();
-					objPrefab = Instantiate(BloodSpashA_Obj, collision.collider.transform.position, Quaternion.identity) as GameObject;
+					objPrefab = Instantiate(BloodSpashA_Obj, collision.collider.transform.position, Quaternion.identity);
 					// A negative x scale mirrors the blood splash to match the push direction.
 					objPrefab.transform.localScale = new Vector3(direction.x, 1.0f, 1.0f);
 				}
@@ -509,8 +509,7 @@ public class Ball_Manager : MonoBehaviour
 			GameObject playerObj = GameObject.FindGameObjectWithTag("Player");
 			// The pain cry always plays from the object tagged Player, whichever zombie was hit.
 			playerObj.GetComponent<AudioSource>().PlayOneShot(PlayerZombiePainA_Sd);
-			GameObject impactObj = ImpactA_Obj;
-			impactObj = Instantiate(impactObj, collision.collider.transform.position, Quaternion.identity) as GameObject;
+			Instantiate(ImpactA_Obj, collision.collider.transform.position, Quaternion.identity);
 			if(gameObject.transform.position.x > 0)
 			{
 				LastBallKicker = "Player_Zombie";
@@ -594,7 +593,7 @@ public class Ball_Manager : MonoBehaviour
 				Player_Manager.Instance.PlayerZombieBonus("Rage");
 				// The effect and sound use the index of the last bonus spawned, not the one just
 				// collected.
-				GameObject BonusEffectsObj = Instantiate(UI_InGame_Manager.Instance.EffectsObj[UI_InGame_Manager.Instance.LastBonusIdx], collision.transform.position, Quaternion.identity) as GameObject;
+				Instantiate(UI_InGame_Manager.Instance.EffectsObj[UI_InGame_Manager.Instance.LastBonusIdx], collision.transform.position, Quaternion.identity);
 				Camera.main.GetComponent<AudioSource>().PlayOneShot(UI_InGame_Manager.Instance.BonusSd[UI_InGame_Manager.Instance.LastBonusIdx]);
 			}
 		}
@@ -604,7 +603,7 @@ public class Ball_Manager : MonoBehaviour
 			if(LastBallKicker == "Player_Zombie" || LastBallKicker == "Enemy_Zombie")
 			{
 				Player_Manager.Instance.PlayerZombieBonus("Speed");
-				GameObject BonusEffectsObj = Instantiate(UI_InGame_Manager.Instance.EffectsObj[UI_InGame_Manager.Instance.LastBonusIdx], collision.transform.position, Quaternion.identity) as GameObject;
+				Instantiate(UI_InGame_Manager.Instance.EffectsObj[UI_InGame_Manager.Instance.LastBonusIdx], collision.transform.position, Quaternion.identity);
 				Camera.main.GetComponent<AudioSource>().PlayOneShot(UI_InGame_Manager.Instance.BonusSd[UI_InGame_Manager.Instance.LastBonusIdx]);
 			}
 		}
@@ -614,7 +613,7 @@ public class Ball_Manager : MonoBehaviour
 			if(LastBallKicker == "Player_Zombie" || LastBallKicker == "Enemy_Zombie")
 			{
 				Player_Manager.Instance.PlayerZombieBonus("Mega_Ball");
-				GameObject BonusEffectsObj = Instantiate(UI_InGame_Manager.Instance.EffectsObj[UI_InGame_Manager.Instance.LastBonusIdx], collision.transform.position, Quaternion.identity) as GameObject;
+				Instantiate(UI_InGame_Manager.Instance.EffectsObj[UI_InGame_Manager.Instance.LastBonusIdx], collision.transform.position, Quaternion.identity);
 				Camera.main.GetComponent<AudioSource>().PlayOneShot(UI_InGame_Manager.Instance.BonusSd[UI_InGame_Manager.Instance.LastBonusIdx]);
 			}
 		}
@@ -624,7 +623,7 @@ public class Ball_Manager : MonoBehaviour
 			if(LastBallKicker == "Player_Zombie" || LastBallKicker == "Enemy_Zombie")
 			{
 				Player_Manager.Instance.PlayerZombieBonus("Slow_Motion");
-				GameObject BonusEffectsObj = Instantiate(UI_InGame_Manager.Instance.EffectsObj[UI_InGame_Manager.Instance.LastBonusIdx], collision.transform.position, Quaternion.identity) as GameObject;
+				Instantiate(UI_InGame_Manager.Instance.EffectsObj[UI_InGame_Manager.Instance.LastBonusIdx], collision.transform.position, Quaternion.identity);
 				Camera.main.GetComponent<AudioSource>().PlayOneShot(UI_InGame_Manager.Instance.BonusSd[UI_InGame_Manager.Instance.LastBonusIdx]);
 			}
 		}
@@ -634,7 +633,7 @@ public class Ball_Manager : MonoBehaviour
 			if(LastBallKicker == "Player_Zombie" || LastBallKicker == "Enemy_Zombie")
 			{
 				Player_Manager.Instance.PlayerZombieBonus("Invincible");
-				GameObject BonusEffectsObj = Instantiate(UI_InGame_Manager.Instance.EffectsObj[UI_InGame_Manager.Instance.LastBonusIdx], collision.transform.position, Quaternion.identity) as GameObject;
+				Instantiate(UI_InGame_Manager.Instance.EffectsObj[UI_InGame_Manager.Instance.LastBonusIdx], collision.transform.position, Quaternion.identity);
 				Camera.main.GetComponent<AudioSource>().PlayOneShot(UI_InGame_Manager.Instance.BonusSd[UI_InGame_Manager.Instance.LastBonusIdx]);
 			}
 		}
@@ -677,28 +676,28 @@ public class Ball_Manager : MonoBehaviour
 				{
 					direction = new Vector3(-1.0f, 0.0f, 0.0f);
 				}
-				if(Game_Manager.ArmorMaterialSd[collision.name].ToString() == "Armor_Material_A_Sd")
+				if(Game_Manager.ArmorMaterialSd[collision.name] == "Armor_Material_A_Sd")
 				{
 					gameObject.GetComponent<AudioSource>().PlayOneShot(ArmorMaterialA_Sd);
 				}
-				if(Game_Manager.ArmorMaterialSd[collision.name].ToString() == "Armor_Material_B_Sd")
+				if(Game_Manager.ArmorMaterialSd[collision.name] == "Armor_Material_B_Sd")
 				{
 					gameObject.GetComponent<AudioSource>().PlayOneShot(ArmorMaterialB_Sd);
 				}
-				if(Game_Manager.ArmorMaterialSd[collision.name].ToString() == "Armor_Material_C_Sd")
+				if(Game_Manager.ArmorMaterialSd[collision.name] == "Armor_Material_C_Sd")
 				{
 					gameObject.GetComponent<AudioSource>().PlayOneShot(ArmorMaterialC_Sd);
 				}
 				GameObject impactObj = ImpactA_Obj;
-				if(Game_Manager.ArmorMaterialSd[collision.name].ToString() == "Armor_Material_B_Sd")
+				if(Game_Manager.ArmorMaterialSd[collision.name] == "Armor_Material_B_Sd")
 				{
 					impactObj = ImpactB_Obj;
 				}
-				if(Game_Manager.ArmorMaterialSd[collision.name].ToString() == "Armor_Material_C_Sd")
+				if(Game_Manager.ArmorMaterialSd[collision.name] == "Armor_Material_C_Sd")
 				{
 					impactObj = ImpactC_Obj;
 				}
-				impactObj = Instantiate(impactObj, collision.transform.position, Quaternion.identity) as GameObject;
+				Instantiate(impactObj, collision.transform.position, Quaternion.identity);
 				if(gameObject.transform.position.x > 0)
 				{
 					LastBallKicker = "Player_Zombie";
@@ -748,17 +747,16 @@ public class Ball_Manager : MonoBehaviour
 				collision.GetComponent<Collider2D>().enabled = false;
 				collision.GetComponent<SpriteRenderer>().enabled = false;
 				GameObject objPrefab = Resources.Load<GameObject>("__Prefabs/" + collision.tag + "/" + collision.name);
-				objPrefab = Instantiate(objPrefab, collision.transform.position, collision.transform.rotation) as GameObject;
+				objPrefab = Instantiate(objPrefab, collision.transform.position, collision.transform.rotation);
 				objPrefab.AddComponent<Destroy_Object>();
 				objPrefab.AddComponent<Rigidbody2D>();
-				objPrefab = Instantiate(BloodSpashA_Obj, collision.transform.position, Quaternion.identity) as GameObject;
+				objPrefab = Instantiate(BloodSpashA_Obj, collision.transform.position, Quaternion.identity);
 				objPrefab.transform.localScale = new Vector3(direction.x, 1.0f, 1.0f);
 			}
 			gameObject.GetComponent<AudioSource>().PlayOneShot(BallSpikesImpactSd[Random.Range(1, 4)]);
 			GameObject playerObj = GameObject.FindGameObjectWithTag("Player");
 			playerObj.GetComponent<AudioSource>().PlayOneShot(PlayerZombiePainA_Sd);
-			GameObject impactObj = ImpactA_Obj;
-			impactObj = Instantiate(impactObj, collision.transform.position, Quaternion.identity) as GameObject;
+			Instantiate(ImpactA_Obj, collision.transform.position, Quaternion.identity);
 			if(gameObject.transform.position.x > 0)
 			{
 				LastBallKicker = "Player_Zombie";
@@ -833,7 +831,7 @@ public class Ball_Manager : MonoBehaviour
 				bkgHolderObj.GetComponent<Animator>().SetTrigger("Goal");
 				fgdHolderObj.GetComponent<Animator>().SetTrigger("Goal");
 				gameObject.GetComponent<AudioSource>().PlayOneShot(GoalA_Sd);
-				holderObj = Instantiate(GoalA_Obj, new Vector3(0.0f, 7.0f, 0.0f), Quaternion.identity) as GameObject;
+				holderObj = Instantiate(GoalA_Obj, new Vector3(0.0f, 7.0f, 0.0f), Quaternion.identity);
 			}
 			if(state == "Player_Zombie_Points")
 			{
@@ -882,7 +880,7 @@ public class Ball_Manager : MonoBehaviour
 				Game_Manager.PlayerZombiePoints += 2;
 				Game_Manager.PlayerZombiePoints_2 += 2;
 				gameObject.GetComponent<AudioSource>().PlayOneShot(GoalA_Sd);
-				holderObj = Instantiate(GoalA_Obj, new Vector3(0.0f, 7.0f, 0.0f), Quaternion.identity) as GameObject;
+				holderObj = Instantiate(GoalA_Obj, new Vector3(0.0f, 7.0f, 0.0f), Quaternion.identity);
 				// While the ball falls back, the other side's hoop and limit triggers are turned
 				// off so it cannot also score or go out.
 				holderObj = GameObject.Find("Enemy_Zombie_Points_Trigger");
@@ -913,7 +911,7 @@ public class Ball_Manager : MonoBehaviour
 				Game_Manager.EnemyZombiePoints += 2;
 				Game_Manager.EnemyZombiePoints_2 += 2;
 				gameObject.GetComponent<AudioSource>().PlayOneShot(GoalA_Sd);
-				holderObj = Instantiate(GoalA_Obj, new Vector3(0.0f, 7.0f, 0.0f), Quaternion.identity) as GameObject;
+				holderObj = Instantiate(GoalA_Obj, new Vector3(0.0f, 7.0f, 0.0f), Quaternion.identity);
 				holderObj = GameObject.Find("Player_Zombie_Points_Trigger");
 				holderObj.GetComponent<Collider2D>().enabled = false;
 				holderObj = GameObject.Find("Right_Limit_Basketball");
@@ -941,7 +939,7 @@ public class Ball_Manager : MonoBehaviour
 				Game_Manager.EnemyZombiePoints++;
 				Game_Manager.EnemyZombiePoints_1++;
 				gameObject.GetComponent<AudioSource>().PlayOneShot(OutA_Sd);
-				holderObj = Instantiate(OutA_Obj, new Vector3(0.0f, 7.0f, 0.0f), Quaternion.identity) as GameObject;
+				holderObj = Instantiate(OutA_Obj, new Vector3(0.0f, 7.0f, 0.0f), Quaternion.identity);
 				yield return new WaitForSeconds(1);
 				gameObject.GetComponent<Rigidbody2D>().gravityScale = 0;
 				gameObject.GetComponent<Rigidbody2D>().isKinematic = true;
@@ -959,7 +957,7 @@ public class Ball_Manager : MonoBehaviour
 				Game_Manager.PlayerZombiePoints++;
 				Game_Manager.PlayerZombiePoints_1++;
 				gameObject.GetComponent<AudioSource>().PlayOneShot(OutA_Sd);
-				holderObj = Instantiate(OutA_Obj, new Vector3(0.0f, 7.0f, 0.0f), Quaternion.identity) as GameObject;
+				holderObj = Instantiate(OutA_Obj, new Vector3(0.0f, 7.0f, 0.0f), Quaternion.identity);
 				yield return new WaitForSeconds(1);
 				gameObject.GetComponent<Rigidbody2D>().gravityScale = 0;
 				gameObject.GetComponent<Rigidbody2D>().isKinematic = true;
@@ -976,7 +974,7 @@ public class Ball_Manager : MonoBehaviour
 		{
 			if(state == "Player_Zombie_Points" || state == "Enemy_Zombie_Points")
 			{
-				holderObj = Instantiate(GoalA_Obj, new Vector3(0.0f, 7.0f, 0.0f), Quaternion.identity) as GameObject;
+				holderObj = Instantiate(GoalA_Obj, new Vector3(0.0f, 7.0f, 0.0f), Quaternion.identity);
 				gameObject.GetComponent<AudioSource>().PlayOneShot(GoalA_Sd);
 			}
 			if(state == "Player_Zombie_Points")
@@ -1195,7 +1193,7 @@ public class Ball_Manager : MonoBehaviour
 			Game_Manager.EnemyZombiePoints++;
 			Game_Manager.EnemyZombiePoints_1++;
 			GameObject brainObj = GameObject.Find("Brain_Player_Zombie");
-			holderObj = Instantiate(BloodSpashB_Obj, brainObj.transform.position, Quaternion.identity) as GameObject;
+			holderObj = Instantiate(BloodSpashB_Obj, brainObj.transform.position, Quaternion.identity);
 			HingeHeadObj = GameObject.Find("Player_Zombie/Pivot_Chest/Hinge_Head");
 			brainObj.GetComponent<SpriteRenderer>().enabled = false;
 			holderObj = GameObject.Find("Player_Zombie/Pivot_Chest/Hinge_Head/Pivot_Head");
@@ -1204,7 +1202,7 @@ public class Ball_Manager : MonoBehaviour
 			// The real head is hidden and a copy is launched instead. The rig stays intact and is
 			// simply shown again afterwards.
 			HingeHeadObj.SetActive(false);
-			holderObj = Instantiate(HingeHeadObj, HingeHeadObj.transform.position, hingeHeadRot) as GameObject;
+			holderObj = Instantiate(HingeHeadObj, HingeHeadObj.transform.position, hingeHeadRot);
 			holderObj.SetActive(true);
 			// The copy is found again later by this name, so only one headshot should be in
 			// progress at a time.
@@ -1218,10 +1216,10 @@ public class Ball_Manager : MonoBehaviour
 			holderObj.GetComponent<Rigidbody2D>().AddTorque(250.0f);
 			// Clip 0 is used only here. Normal spike hits pick clips 1 to 3.
 			gameObject.GetComponent<AudioSource>().PlayOneShot(BallSpikesImpactSd[0]);
-			holderObj = Instantiate(BloodSpashC_Obj, new Vector3(hingeHeadPos.x, 4.2f, hingeHeadPos.z), Quaternion.identity) as GameObject;
+			holderObj = Instantiate(BloodSpashC_Obj, new Vector3(hingeHeadPos.x, 4.2f, hingeHeadPos.z), Quaternion.identity);
 			yield return new WaitForSeconds(1);
 			gameObject.GetComponent<AudioSource>().PlayOneShot(HeadshotA_Sd);
-			holderObj = Instantiate(HeadshotA_Obj, new Vector3(0.0f, 7.0f, 0.0f), Quaternion.identity) as GameObject;
+			holderObj = Instantiate(HeadshotA_Obj, new Vector3(0.0f, 7.0f, 0.0f), Quaternion.identity);
 			yield return new WaitForSeconds(3);
 			holderObj = GameObject.Find("Hinge_Head_Clone");
 			Destroy(holderObj);
@@ -1252,7 +1250,7 @@ public class Ball_Manager : MonoBehaviour
 			Game_Manager.PlayerZombiePoints++;
 			Game_Manager.PlayerZombiePoints_1++;
 			GameObject brainObj = GameObject.Find("Brain_Enemy_Zombie");
-			holderObj = Instantiate(BloodSpashB_Obj, brainObj.transform.position, Quaternion.identity) as GameObject;
+			holderObj = Instantiate(BloodSpashB_Obj, brainObj.transform.position, Quaternion.identity);
 			holderObj.transform.localScale = new Vector3(-1.0f, 1.0f, 1.0f);
 			HingeHeadObj = GameObject.Find("Enemy_Zombie/Pivot_Chest/Hinge_Head");
 			brainObj.GetComponent<SpriteRenderer>().enabled = false;
@@ -1260,7 +1258,7 @@ public class Ball_Manager : MonoBehaviour
 			Vector3 hingeHeadPos = holderObj.transform.position;
 			Quaternion hingeHeadRot = HingeHeadObj.transform.rotation;
 			HingeHeadObj.SetActive(false);
-			holderObj = Instantiate(HingeHeadObj, HingeHeadObj.transform.position, hingeHeadRot) as GameObject;
+			holderObj = Instantiate(HingeHeadObj, HingeHeadObj.transform.position, hingeHeadRot);
 			holderObj.SetActive(true);
 			holderObj.name = "Hinge_Head_Clone";
 			holderObj.GetComponent<HingeJoint2D>().enabled = false;
@@ -1269,11 +1267,11 @@ public class Ball_Manager : MonoBehaviour
 			holderObj.GetComponent<Rigidbody2D>().AddForce(Vector3.right * 250.0f);
 			holderObj.GetComponent<Rigidbody2D>().AddTorque(250.0f);
 			gameObject.GetComponent<AudioSource>().PlayOneShot(BallSpikesImpactSd[0]);
-			holderObj = Instantiate(BloodSpashC_Obj, new Vector3(hingeHeadPos.x, 4.2f, hingeHeadPos.z), Quaternion.identity) as GameObject;
+			holderObj = Instantiate(BloodSpashC_Obj, new Vector3(hingeHeadPos.x, 4.2f, hingeHeadPos.z), Quaternion.identity);
 			holderObj.transform.localScale = new Vector3(-1.0f, 1.0f, 1.0f);
 			yield return new WaitForSeconds(1);
 			gameObject.GetComponent<AudioSource>().PlayOneShot(HeadshotA_Sd);
-			holderObj = Instantiate(HeadshotA_Obj, new Vector3(0.0f, 7.0f, 0.0f), Quaternion.identity) as GameObject;
+			holderObj = Instantiate(HeadshotA_Obj, new Vector3(0.0f, 7.0f, 0.0f), Quaternion.identity);
 			yield return new WaitForSeconds(3);
 			holderObj = GameObject.Find("Hinge_Head_Clone");
 			Destroy(holderObj);
