@@ -1097,64 +1097,64 @@ public class Ball_Manager : MonoBehaviour
 			DisableCollisionEndOfGame = true;
 			GameObject playerObj = GameObject.Find("Player_Zombie");
 			GameObject enemyObj = GameObject.Find("Enemy_Zombie");
-			GameObject senceObj = GameObject.Find("Walk_Forward_Btn");
-			senceObj.SetActive(false);
-			senceObj = GameObject.Find("Walk_Backward_Btn");
-			senceObj.SetActive(false);
-			senceObj = GameObject.Find("Crouch_Btn");
-			senceObj.SetActive(false);
-			senceObj = GameObject.Find("Shoot_Btn");
-			senceObj.SetActive(false);
+			GameObject sceneObj = GameObject.Find("Walk_Forward_Btn");
+			sceneObj.SetActive(false);
+			sceneObj = GameObject.Find("Walk_Backward_Btn");
+			sceneObj.SetActive(false);
+			sceneObj = GameObject.Find("Crouch_Btn");
+			sceneObj.SetActive(false);
+			sceneObj = GameObject.Find("Shoot_Btn");
+			sceneObj.SetActive(false);
 			playerObj.GetComponent<Player_Manager>().enabled = false;
 			enemyObj.GetComponent<Enemy_Manager>().enabled = false;
-			senceObj = GameObject.Find("Game_Param_Timer_Bkg");
-			senceObj.SetActive(false);
-			senceObj = GameObject.Find("Game_Param_Score_Bkg");
-			senceObj.SetActive(false);
-			senceObj = GameObject.Find("Game_Param_Txt");
-			senceObj.SetActive(false);
-			senceObj = GameObject.Find("Pause_Btn");
-			senceObj.SetActive(false);
-			senceObj = GameObject.Find("Black_Bkg");
-			senceObj.GetComponent<Image>().enabled = true;
+			sceneObj = GameObject.Find("Game_Param_Timer_Bkg");
+			sceneObj.SetActive(false);
+			sceneObj = GameObject.Find("Game_Param_Score_Bkg");
+			sceneObj.SetActive(false);
+			sceneObj = GameObject.Find("Game_Param_Txt");
+			sceneObj.SetActive(false);
+			sceneObj = GameObject.Find("Pause_Btn");
+			sceneObj.SetActive(false);
+			sceneObj = GameObject.Find("Black_Bkg");
+			sceneObj.GetComponent<Image>().enabled = true;
 			// A tie counts as a win for the player.
 			if(Game_Manager.PlayerZombiePoints >= Game_Manager.EnemyZombiePoints)
 			{
 				UI_InGame_Manager.Instance.WinPopUpObj.SetActive(true);
-				senceObj = GameObject.FindGameObjectWithTag("Player");
+				sceneObj = GameObject.FindGameObjectWithTag("Player");
 				Camera.main.GetComponent<AudioSource>().PlayOneShot(UI_InGame_Manager.Instance.WinA_Sd);
-				senceObj.GetComponent<AudioSource>().PlayOneShot(UI_InGame_Manager.Instance.WinB_Sd);	
-				senceObj = GameObject.Find("Player_Coins_Txt");
-				int holderVal = 0;
+				sceneObj.GetComponent<AudioSource>().PlayOneShot(UI_InGame_Manager.Instance.WinB_Sd);	
+				sceneObj = GameObject.Find("Player_Coins_Txt");
+				int difficultyBonusVal = 0;
 				if(PlayerPrefs.GetString("PlayerSettings_GameDifficulty") == "Easy")
 				{
-					holderVal = 50;
+					difficultyBonusVal = 50;
 				}
 				if(PlayerPrefs.GetString("PlayerSettings_GameDifficulty") == "Medium")
 				{
-					holderVal = 100;
+					difficultyBonusVal = 100;
 				}
 				if(PlayerPrefs.GetString("PlayerSettings_GameDifficulty") == "Hard")
 				{
-					holderVal = 150;
+					difficultyBonusVal = 150;
 				}
 				// The Nightmare rule replaces the difficulty bonus rather than adding to it.
 				if(PlayerPrefs.GetString("PlayerSettings_GameRules") == "Nightmare")
 				{
-					holderVal = 200;
+					difficultyBonusVal = 200;
 				}
 				// For example, 3 one-point scores, 4 two-point scores on Medium give 3*10 + 4*20 +
 				// 100 = 210 coins.
-				int coinsVal = Game_Manager.PlayerZombiePoints_1 * 10 + Game_Manager.PlayerZombiePoints_2 * 20 + holderVal;
-				senceObj.GetComponent<Text>().text = coinsVal.ToString();
+				int coinsVal = Game_Manager.PlayerZombiePoints_1 * 10 + Game_Manager.PlayerZombiePoints_2 * 20 + difficultyBonusVal;
+				sceneObj.GetComponent<Text>().text = coinsVal.ToString();
 				PlayerPrefs.SetInt("PlayerSettings_PlayerCoins", PlayerPrefs.GetInt("PlayerSettings_PlayerCoins") + coinsVal);
 			}
 			else
 			{
 				UI_InGame_Manager.Instance.LoosePopUpObj.SetActive(true);
-				senceObj = GameObject.FindGameObjectWithTag("Player");
+				sceneObj = GameObject.FindGameObjectWithTag("Player");
 				Camera.main.GetComponent<AudioSource>().PlayOneShot(UI_InGame_Manager.Instance.LooseA_Sd);
-				senceObj.GetComponent<AudioSource>().PlayOneShot(UI_InGame_Manager.Instance.LooseB_Sd);	
+				sceneObj.GetComponent<AudioSource>().PlayOneShot(UI_InGame_Manager.Instance.LooseB_Sd);	
 			}
 			// All counters are cleared only after the coins are calculated, so the reward reads
 			// the final totals.

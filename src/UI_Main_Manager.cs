@@ -901,31 +901,31 @@ public class UI_Main_Manager : MonoBehaviour
         ShopTabBtn[3] = GameObject.Find("Hand_Tab_Btn");
         ShopTabBtn[4] = GameObject.Find("Foot_Tab_Btn");
 
-        for (int ShopTabBtnIdx2 = 0; ShopTabBtnIdx2 < 5; ShopTabBtnIdx2++)
+        for (int ShopTabBtnIdx = 0; ShopTabBtnIdx < 5; ShopTabBtnIdx++)
         {
-            if (ShopTabBtn[ShopTabBtnIdx2].name != tabSelected)
+            if (ShopTabBtn[ShopTabBtnIdx].name != tabSelected)
             {
                 // The sprite path is built from the object name. "Chest_Tab_Btn" becomes
                 // "Chest_Tab", which loads "__UI/Chest_Tab_Selected_Btn" or
                 // "__UI/Chest_Tab_Unselected_Btn". Renaming a tab object requires renaming its
                 // sprites under Resources/__UI.
-                string UnselectedBtn = ShopTabBtn[ShopTabBtnIdx2].name.Replace("_Btn", string.Empty);
-                ShopTabBtn[ShopTabBtnIdx2].GetComponent<Image>().sprite = Resources.Load<Sprite>("__UI/" + UnselectedBtn + "_Unselected_Btn");
+                string UnselectedBtn = ShopTabBtn[ShopTabBtnIdx].name.Replace("_Btn", string.Empty);
+                ShopTabBtn[ShopTabBtnIdx].GetComponent<Image>().sprite = Resources.Load<Sprite>("__UI/" + UnselectedBtn + "_Unselected_Btn");
             }
             else
             {
-                string SelectedBtn = ShopTabBtn[ShopTabBtnIdx2].name.Replace("_Btn", string.Empty);
-                ShopTabBtn[ShopTabBtnIdx2].GetComponent<Image>().sprite = Resources.Load<Sprite>("__UI/" + SelectedBtn + "_Selected_Btn");
+                string SelectedBtn = ShopTabBtn[ShopTabBtnIdx].name.Replace("_Btn", string.Empty);
+                ShopTabBtn[ShopTabBtnIdx].GetComponent<Image>().sprite = Resources.Load<Sprite>("__UI/" + SelectedBtn + "_Selected_Btn");
             }
         }
 
         // *** Once player selectes a tab, the chosen armor price and status will be shown accordingly ***
 
         // For the armor item selected, display the same info.
-        GameObject ArmorItemDurabilityTxt = GameObject.Find("Price_Txt");
+        GameObject ArmorItemPriceTxt = GameObject.Find("Price_Txt");
         // Indexes the price table by item name, so every shop item name needs an entry. Item 0 is
         // used because each caller has just reset ArmorItemsIdx to 0.
-        ArmorItemDurabilityTxt.GetComponent<Text>().text = Game_Manager.ArmorPrice[ArmorItemsObj[0].name].ToString();
+        ArmorItemPriceTxt.GetComponent<Text>().text = Game_Manager.ArmorPrice[ArmorItemsObj[0].name].ToString();
 
         GameObject BuyEquipBtn = GameObject.Find("Buy_Equip_Btn");
 
