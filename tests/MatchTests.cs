@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 using static MenuTests;
 
-// Each match job through the example's scene 2 and the real scripts.
+// Each match feature through the example's scene 2 and the real scripts.
 public class MatchTests
 {
 	// The match in the given mode with counters cleared, 0.3 s in so the contact debounce is open.

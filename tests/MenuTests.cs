@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Each main-menu job through the example's scenes and the real scripts.
+// Each main-menu feature through the example's scenes and the real scripts.
 public class MenuTests
 {
 	// A first run of the menu, one frame in.
